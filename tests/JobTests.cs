@@ -232,7 +232,8 @@ public class JobTests
     public void ACoinFliesToTheMeter()
     {
         var screen = Open("BaseCamp 1");
-        Assert.Contains("Coin(Clone) at (5.00, 2.00, 0.00)", screen);
+        // Made at the spawner, (5, 2, 0), and one frame into its flight to the meter at 0.
+        Assert.Contains("Coin(Clone) at (4.50, 1.80, 0.00)", screen);
         Assert.Contains("CoinSound", screen);
         screen = Type("wait 1");
         Assert.DoesNotContain(screen, line => line.StartsWith("Coin("));

@@ -22,7 +22,8 @@ namespace UnityEngine
         static readonly HashSet<(GameObject, GameObject)> touching = new();
         static int frame;
 
-        // Destroys the scene before (its coroutines stop), builds this one and wakes its scripts.
+        // Destroys the scene before (its coroutines stop), builds this one, wakes its scripts and
+        // starts them, so that no click reaches a script before its Start, as in Unity.
         public static void LoadScene(string name)
         {
             foreach (var g in objects)
@@ -38,6 +39,7 @@ namespace UnityEngine
             scenes[Application.loadedLevel].build();
             foreach (var g in objects.ToList())
                 Wake(g);
+            StartScripts();
         }
 
         // Takes an object out of the scene, as a prefab lies outside it.
@@ -52,12 +54,7 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = Step * Time.timeScale;
             Time.time += Time.deltaTime;
-            foreach (var s in Scripts().Where(s => !s.started))
-            {
-                Wake(s.gameObject);
-                s.started = true;
-                Send(s, "Start");
-            }
+            StartScripts();
             foreach (var s in Scripts().Where(s => s.started))
                 Send(s, "Update");
             foreach (var c in coroutines.ToList())
@@ -84,6 +81,16 @@ namespace UnityEngine
                 var name = loading;
                 loading = null;
                 LoadScene(name);
+            }
+        }
+
+        static void StartScripts()
+        {
+            foreach (var s in Scripts().Where(s => !s.started))
+            {
+                Wake(s.gameObject);
+                s.started = true;
+                Send(s, "Start");
             }
         }
 
