@@ -126,7 +126,7 @@ namespace UnityEngine
         public void Pause() => isPlaying = false;
     }
 
-    public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
+    public enum WrapMode { Default = 0, Loop = 2 }
 
     public class AnimationClip { }
 
