@@ -12,15 +12,14 @@ public class buttons : MonoBehaviour
 			AniList.Add (state.name);
 		}
 		
-		// Buttons show indices 10 to 17, so the model needs at least 18 animation states or
-		// AniList[i] throws.
-		count = 18 ;
+		// At most 18 buttons, and no more than the model has animation states.
+		count = Mathf.Min (AniList.Count, 18) ;
 		
 	}
 	void OnGUI ()
 	{	
 		
-		for (int i = 0; i<10; i++) {
+		for (int i = 0; i<10 && i<count; i++) {
 			if (GUI.Button (new Rect (20 + i*110, 20, 100, 60), AniList [i])) {
 				go.GetComponent<Animation> ().wrapMode = WrapMode.Loop;
 				go.GetComponent<Animation> ().CrossFade (AniList [i]);

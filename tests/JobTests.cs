@@ -246,6 +246,15 @@ public class JobTests
         var screen = Open("Animations");
         Assert.Equal(new[] { 10, 8 }, screen.Where(line => line.StartsWith("GUI ")).Select(row => row.Count(c => c == '[')));
         Assert.Contains("Model playing Run (Loop)", Type("Run"));
+
+        // A model with fewer states than two full rows gets a button for each state it has.
+        GameObject.Find("Buttons").GetComponent<buttons>().enabled = false;
+        var small = new GameObject("Small").AddComponent<Animation>();
+        foreach (var state in new[] { "Idle", "Walk", "Run" })
+            small.AddClip(new AnimationClip(), state);
+        new GameObject("SmallButtons").AddComponent<buttons>().go = small.gameObject;
+        Assert.Contains("GUI [Idle] [Walk] [Run]", Type("wait 0"));
+        Assert.Contains("Small playing Walk (Loop)", Type("Walk"));
     }
 
     [Fact]

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): the player loop that loads scenes and runs the
 // scripts' frames, and the engine's static services (Application, Time, PlayerPrefs, Debug,
-// Random, GUI). PlayerPrefs live in memory for the run.
+// Random, Mathf, GUI). PlayerPrefs live in memory for the run.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -195,6 +195,11 @@ namespace UnityEngine
 
         // The upper bound is left out, as in Unity's int overload.
         public static int Range(int min, int max) => random.Next(min, max);
+    }
+
+    public static class Mathf
+    {
+        public static int Min(int a, int b) => Math.Min(a, b);
     }
 
     public static class GUI
