@@ -34,6 +34,12 @@ public class AdmobBanner : MonoBehaviour
 			bannerView.Show ();
 		}
 
+		// Each load of a scene makes its own banner, so the old scene's goes with it.
+		void OnDestroy ()
+		{
+			bannerView.Destroy ();
+		}
+
 		// Use this for initialization
 		void Start ()
 		{

@@ -25,4 +25,9 @@ public class Interstitial : MonoBehaviour
 				interstitial.Show ();
 			}
 		}
+
+		void OnDestroy ()
+		{
+			interstitial.Destroy ();
+		}
 }

@@ -218,8 +218,11 @@ public class JobTests
     {
         Open(null);
         Assert.Equal((2, 0, 0), (Printed("Banner ad shown"), Printed("Interstitial ad shown"), Printed("video ad shown")));
+        output.GetStringBuilder().Clear();
         Open("GunStore");
         Assert.Equal((1, 1, 0), (Printed("Banner ad hidden"), Printed("Interstitial ad shown"), Printed("video ad shown")));
+        // The main menu's ads go with it.
+        Assert.Equal((1, 1), (Printed("Banner ad destroyed"), Printed("Interstitial ad destroyed")));
         Open("SceneSelection");
         Assert.NotEqual(0, Printed("Unity video ad shown"));
         output.GetStringBuilder().Clear();

@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api): no ad service is reached. An ad
-// "loads" at once, and showing or hiding one prints a line naming its ad unit.
+// "loads" at once, and showing, hiding or destroying one prints a line naming its ad unit.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -27,6 +27,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { }
         public void Show() => Console.WriteLine("Banner ad shown: " + adUnitId);
         public void Hide() => Console.WriteLine("Banner ad hidden: " + adUnitId);
+        public void Destroy() => Console.WriteLine("Banner ad destroyed: " + adUnitId);
     }
 
     public class InterstitialAd
@@ -44,5 +45,7 @@ namespace GoogleMobileAds.Api
             loaded = false;
             Console.WriteLine("Interstitial ad shown: " + adUnitId);
         }
+
+        public void Destroy() => Console.WriteLine("Interstitial ad destroyed: " + adUnitId);
     }
 }

@@ -22,12 +22,13 @@ namespace UnityEngine
         static readonly HashSet<(GameObject, GameObject)> touching = new();
         static int frame;
 
-        // Destroys the scene before (its coroutines stop), builds this one, wakes its scripts and
-        // starts them, so that no click reaches a script before its Start, as in Unity.
+        // Destroys the scene before (its coroutines stop, its woken scripts get OnDestroy), builds
+        // this one, wakes its scripts and starts them, so that no click reaches a script before its
+        // Start, as in Unity.
         public static void LoadScene(string name)
         {
             foreach (var g in objects)
-                g.destroyed = true;
+                Destroyed(g);
             objects.Clear();
             coroutines.Clear();
             touching.Clear();
@@ -73,7 +74,7 @@ namespace UnityEngine
             GUI.pressed = null;
             Collide();
             foreach (var g in destroying)
-                g.destroyed = true;
+                Destroyed(g);
             destroying.Clear();
             objects.RemoveAll(g => g.destroyed = Gone(g));
             if (loading != null)
@@ -92,6 +93,13 @@ namespace UnityEngine
                 s.started = true;
                 Send(s, "Start");
             }
+        }
+
+        static void Destroyed(GameObject g)
+        {
+            g.destroyed = true;
+            foreach (var s in g.GetComponents<MonoBehaviour>().Where(s => s.awoken))
+                Send(s, "OnDestroy");
         }
 
         static bool Gone(GameObject g) => g.destroyed || g.transform.parent != null && Gone(g.transform.parent.gameObject);
