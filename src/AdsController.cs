@@ -43,7 +43,7 @@ public class AdsController : MonoBehaviour {
 	/// Checks once per frame and never gives up, so it waits until an ad is ready.
 	/// </summary>
 	IEnumerator ShowAdWhenReady() {
-		while (!Advertisement.isReady()){
+		while (!Advertisement.IsReady()){
 			yield return null;
 		}
 		Advertisement.Show();

@@ -385,7 +385,7 @@ public class GunStore_manage : MonoBehaviour {
 	
 	IEnumerator ShowAdWhenReady()
 	{
-		while (!Advertisement.isReady())
+		while (!Advertisement.IsReady())
 		{
 			yield return null;
 		}

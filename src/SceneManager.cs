@@ -129,7 +129,7 @@ public class SceneManager : MonoBehaviour
   {
     // Checks readiness once per frame with no time limit. The coroutine ends when this object is
     // destroyed by a scene change.
-    while (!Advertisement.isReady())
+    while (!Advertisement.IsReady())
      yield return null;
     Advertisement.Show();
   }

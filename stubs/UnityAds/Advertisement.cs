@@ -17,7 +17,6 @@ namespace UnityEngine.Advertisements
 
         public static void Initialize(string gameId, bool testMode) => initialized = true;
 
-        public static bool isReady() => initialized;
         public static bool IsReady() => initialized;
         public static bool IsReady(string zoneId) => initialized;
 
