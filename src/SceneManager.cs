@@ -513,7 +513,7 @@ public class SceneManager : MonoBehaviour
        StngObjective = "Zombies forcefully occupied a City, Your Mission is to take city back from Zombies, Now Go and Complete Your Mission";
   	  }
   	}
-    ObjectiveText.text=StngObjective.ToString();
+    ObjectiveText.text=StngObjective;
   }
   
   /// <summary>
@@ -585,7 +585,7 @@ public class SceneManager : MonoBehaviour
     {
      StngObjective = "Final STage ...!!  ";
     }
-    ObjectiveText.text=StngObjective.ToString();
+    ObjectiveText.text=StngObjective;
    }
    
    if(CurrentScene==1)
@@ -658,7 +658,7 @@ public class SceneManager : MonoBehaviour
   	 {
       StngObjective = "Zombies forcefully occupied a City, Your Mission is to take city back from Enimies, Now Go and Complete Your Mission";
   	 }
-    ObjectiveText.text=StngObjective.ToString();
+    ObjectiveText.text=StngObjective;
    }
    
    if(CurrentScene==2)
@@ -731,7 +731,7 @@ public class SceneManager : MonoBehaviour
   	 {
       StngObjective = "Zombies have occupied a City, Your Mission is to take city back from Enimies, Now Go and Complete Your Mission";
   	 }
-    ObjectiveText.text=StngObjective.ToString();
+    ObjectiveText.text=StngObjective;
    }
    
    if(CurrentScene==3)
@@ -797,7 +797,7 @@ public class SceneManager : MonoBehaviour
      StngObjective = "Final STage ...!!  ";
     }
     
-    ObjectiveText.text=StngObjective.ToString();
+    ObjectiveText.text=StngObjective;
    }
   }
 }
