@@ -164,10 +164,10 @@ public static class Program
         store.GunSwipeSound = Add<AudioSource>("GunSwipeSound");
         store.totalCashText = AddText("Cash", null, "");
         int[] prices = { 300, 450, 600, 1500 };
-        store.gunSwipe = new GameObject[4];
-        store.arr_GunPrice = new Text[4];
-        store.arr_gunPriceImages = new GameObject[4];
-        for (int i = 0; i < 4; i++)
+        store.gunSwipe = new GameObject[prices.Length];
+        store.arr_GunPrice = new Text[prices.Length];
+        store.arr_gunPriceImages = new GameObject[prices.Length];
+        for (int i = 0; i < prices.Length; i++)
         {
             // Guns 0 and 1 are owned from the start, so their prices are hidden.
             store.gunSwipe[i] = Make("Gun" + (i + 1));
@@ -207,9 +207,9 @@ public static class Program
         picker.BtnClickSound = Add<AudioSource>("BtnClickSound");
         picker.BgSound = Add<AudioSource>("BgSound");
         picker.SceneArray = new GameObject[4];
-        picker.SceneLockArray = new GameObject[4];
-        picker.SceneUnLockArray = new GameObject[4];
-        for (int i = 0; i < 4; i++)
+        picker.SceneLockArray = new GameObject[picker.SceneArray.Length];
+        picker.SceneUnLockArray = new GameObject[picker.SceneArray.Length];
+        for (int i = 0; i < picker.SceneArray.Length; i++)
         {
             picker.SceneArray[i] = Make("Scene" + (i + 1), null, false);
             picker.SceneLockArray[i] = Make("Locked", picker.SceneArray[i]);
