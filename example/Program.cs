@@ -1,4 +1,4 @@
-// The start: plays the Unity player's part for the game's scripts. It builds each scene's objects
+// The host: plays the Unity player's part for the game's scripts. It builds each scene's objects
 // as the scene would hold them, runs the frames, passes typed clicks to the controls and prints
 // what the screen shows.
 using System;

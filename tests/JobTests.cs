@@ -7,7 +7,7 @@ using Xunit;
 // The engine's state is static, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test drives the game through the start: it opens a scene, types clicks and waits as a
+// Each test drives the game through the host: it opens a scene, types clicks and waits as a
 // player would, and reads the screen, PlayerPrefs and what was printed.
 public class JobTests
 {

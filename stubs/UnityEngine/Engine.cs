@@ -9,7 +9,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    // What the Unity player does with scenes and frames. The start registers the scenes in build
+    // What the Unity player does with scenes and frames. The host registers the scenes in build
     // order, each with the builder that makes its objects.
     public static class Engine
     {
@@ -212,7 +212,7 @@ namespace UnityEngine
 
     public static class GUI
     {
-        // The label that the start pressed, and the buttons drawn in the last OnGUI.
+        // The label that the host pressed, and the buttons drawn in the last OnGUI.
         public static string pressed;
         public static readonly List<(Rect position, string text)> drawn = new();
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): the objects, components and values that the
-// game's scripts and the start use. Not the engine itself: nothing is drawn, and physics is only
+// game's scripts and the host use. Not the engine itself: nothing is drawn, and physics is only
 // the contact that Engine.Frame checks.
 using System;
 using System.Collections;

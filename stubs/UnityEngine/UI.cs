@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine.UI and UnityEngine.Events): the UI controls the
-// scripts read and set, and the events that the start's clicks raise. Nothing is drawn.
+// scripts read and set, and the events that the host's clicks raise. Nothing is drawn.
 using System;
 
 namespace UnityEngine.Events
